@@ -1,0 +1,1 @@
+CREATE TABLE Persons (Name TEXT, Age INTEGER, Email TEXT);
