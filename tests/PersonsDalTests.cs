@@ -14,7 +14,7 @@ namespace PelneLia.MyProject.Tests
     public class PersonsDalTests
     {
         const string Ann = "<Person><Name>Ann</Name><Age>30</Age><Email>a@b.c</Email></Person>";
-        const string Bob = "<Person><Name>Bob</Name><Age>41</Age><Email>b@b.c</Email></Person>";
+        const string Bob = "<Person><Name>Bob &amp; Al</Name><Age>41</Age><Email>b@b.c</Email></Person>";
 
         public PersonsDalTests()
         {
@@ -25,7 +25,7 @@ namespace PelneLia.MyProject.Tests
                 connection.Open();
                 SqliteCommand command = connection.CreateCommand();
                 command.CommandText = File.ReadAllText("Persons.sql")
-                    + "INSERT INTO Persons VALUES ('Ann', 30, 'a@b.c'), ('Bob', 41, 'b@b.c');";
+                    + "INSERT INTO Persons VALUES ('Ann', 30, 'a@b.c'), ('Bob & Al', 41, 'b@b.c');";
                 command.ExecuteNonQuery();
             }
         }

@@ -1,3 +1,4 @@
+using System.Security;
 using System.Text;
 
 namespace PelneLia.MyProject.Entities
@@ -57,9 +58,9 @@ namespace PelneLia.MyProject.Entities
         {
             StringBuilder strBuilder = new StringBuilder(150);
             strBuilder.Append("<Person>");
-            strBuilder.Append("<Name>").Append(Name).Append("</Name>");
+            strBuilder.Append("<Name>").Append(SecurityElement.Escape(Name)).Append("</Name>");
             strBuilder.Append("<Age>").Append(Age).Append("</Age>");
-            strBuilder.Append("<Email>").Append(Email).Append("</Email>");
+            strBuilder.Append("<Email>").Append(SecurityElement.Escape(Email)).Append("</Email>");
             strBuilder.Append("</Person>");
             return strBuilder.ToString();
         }

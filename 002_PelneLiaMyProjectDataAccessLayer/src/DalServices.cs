@@ -26,8 +26,7 @@ namespace PelneLia.DataAccess
         {
             return ExecuteReader<T>(command, delegate(IDataReader reader)
             {
-                reader.Read();
-                return (T)Convert.ChangeType(reader[0], typeof(T));
+                return reader.Read() && !reader.IsDBNull(0) ? (T)Convert.ChangeType(reader[0], typeof(T)) : default(T);
             });
         }
     }
